@@ -23,7 +23,7 @@ namespace LightboxCore
 
 		public static IRulesExecutor RulesExecutor { get; set; } // auto property
 
-		internal static ILightboxDataEngine LightboxDataEngine { get; set; } // auto property
+		internal static ILightboxDataEngine LightboxDataEngine { get; set; } = new LightboxDataEngine(); // auto property
 
 		/// <summary>
 		/// Blank or whitespace project ids are rejected before the data engine is consulted. With

@@ -197,17 +197,15 @@ namespace LightboxCore.Model
                 }
                 else
                 {
-                    // HashSet.Equals compares references, so distinct sets with the same view
-                    // names count as unequal.
-                    bRetVal = Views.Equals(other.Views);
+                    bRetVal = Views.SetEquals(other.Views);
                 }
             }
 
             if (bRetVal)
             {
-                // Compares in enumeration order; dictionaries built by different insertion
-                // sequences may compare unequal.
-                bRetVal = PropertiesChanges.SequenceEqual(other.PropertiesChanges);
+                // Compares keys with their values, in any order.
+                bRetVal = PropertiesChanges.Count == other.PropertiesChanges.Count &&
+                          PropertiesChanges.All(p => other.PropertiesChanges.TryGetValue(p.Key, out var otherMap) && p.Value.Equals(otherMap));
             }
 
             return bRetVal;

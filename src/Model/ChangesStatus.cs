@@ -32,7 +32,7 @@ namespace LightboxCore.Model
 
         /// <summary>
         /// Only a batch that starts exactly at LastKnownVersion for the same reference is applied;
-        /// gaps or repeats are rejected. The result is false even after a successful apply.
+        /// gaps or repeats are rejected. The result is true once the batch is applied.
         /// </summary>
         public bool Merge(Changes moreChanges)
         {
@@ -88,6 +88,7 @@ namespace LightboxCore.Model
             // Advances only after every change is applied; an exception partway leaves the state
             // partly applied at the old version.
             LastKnownVersion = moreChanges.CurrentVersion;
+            bRetVal = true;
 
             return bRetVal;
         }

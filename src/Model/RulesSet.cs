@@ -46,10 +46,9 @@ namespace LightboxCore.Model
         }
 
         /// <summary>
-        /// Hashes the list reference rather than its contents, so two equal sets built from
-        /// separate lists usually hash differently.
+        /// Hashes the id with the rules in order, so equal sets hash alike.
         /// </summary>
-        public override int GetHashCode() => (Id, Rules).GetHashCode();
+        public override int GetHashCode() => Rules == null ? Id.GetHashCode() : Rules.Aggregate(Id.GetHashCode(), (hash, rule) => (hash * 31) + rule.GetHashCode());
 
         public static bool operator ==(RulesSet left, RulesSet right)
         {
