@@ -62,7 +62,7 @@ namespace LightboxCore.Repository
 
             T oldEntity = _entities[nIndex];
             _entities[nIndex] = _copy(entity);
-            EntitiesModified?.Invoke(this, new RepositoryEntityModifiedArgs<T>(_copy(oldEntity), _copy(entity)));
+            EntitiesModified?.Invoke(this, new RepositoryEntityModifiedArgs<T>(oldEntity, _copy(entity)));
             return true;
         }
 
