@@ -72,9 +72,11 @@ namespace LightboxCore.Model
                         {
                             if (this.ModifiedElements.TryGetValue(otgChange.ExternalId, out var oldChange))
                             {
-                                // Merges in place, so the ChangeInfo instance held from the
-                                // earlier batch is changed too.
-                                oldChange.Merge(otgChange);
+                                // Merges into a copy, so the earlier batch and copies of this
+                                // status keep the ChangeInfo they hold.
+                                var mergedChange = new ChangeInfo(oldChange);
+                                mergedChange.Merge(otgChange);
+                                this.ModifiedElements[otgChange.ExternalId] = mergedChange;
                             }
                             else
                             {

@@ -33,8 +33,9 @@ namespace LightboxCore.Tests
             Assert.Empty(status.AddedElements);
             Assert.Equal(1, status.LastKnownVersion);
 
+            ChangeInfo firstA = Modified("A", "1", "2");
             Assert.True(status.Merge(Batch(1, 2, Change("N", ChangeTypeEnum.ElementAdded), Change("X", ChangeTypeEnum.ElementAdded),
-                                           Modified("A", "1", "2"), Modified("D", "1", "2"), Modified("M", "a", "b"))));
+                                           firstA, Modified("D", "1", "2"), Modified("M", "a", "b"))));
             Assert.Equal(2, status.LastKnownVersion);
             ChangesStatus copy = status.Copy();
 
@@ -47,6 +48,11 @@ namespace LightboxCore.Tests
             Assert.Equal(new[] { "D" }, status.DeletedElements.Keys);
             ChangeInfo.PropertyOldNewMap length = status.ModifiedElements["A"].PropertiesChanges.Values.Single();
             Assert.Equal(("1", "3"), (length.oldValue, length.newValue));
+            foreach (ChangeInfo earlierA in new[] { copy.ModifiedElements["A"], firstA })
+            {
+                length = earlierA.PropertiesChanges.Values.Single();
+                Assert.Equal(("1", "2"), (length.oldValue, length.newValue));
+            }
             Assert.Equal(new[] { "N", "X" }, copy.AddedElements.OrderBy(x => x));
             Assert.Empty(copy.DeletedElements);
         }
