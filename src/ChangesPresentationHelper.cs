@@ -69,11 +69,11 @@ namespace LightboxCore
                     cipTreeList.Add(cipTreeNode);
                 }
 
-                // Children with changes are attached under this node. Without them, the change
-                // nodes are returned flat as siblings of this node's entry.
+                // Children with changes are attached under this node's entry, or under a
+                // placeholder when this node itself did not change.
                 if (modelViewObjectNode.Children.Count > 0)
                 {
-                    List<TreeNode<ChangeInfoPresentation>> cipTreeNodes = cipTreeList;
+                    List<TreeNode<ChangeInfoPresentation>> cipTreeNodes = cipTreeNode != null ? cipTreeNode.Children : cipTreeList;
                     // there are children
                     foreach (TreeNode<ModelViewObjectData> mvoDataChild in modelViewObjectNode.Children)
                     {
@@ -161,11 +161,15 @@ namespace LightboxCore
                     }
                     else if (cipNode1Child.Children.Count == 0 || cipNode2Child.Children.Count == 0)
                     {
-                        // Placeholder nodes are built without a ChangeInfo, so this relies on
-                        // Change being set for leaf nodes.
+                        // Placeholder nodes carry a ChangeInfo with only the OTG id, so Change is
+                        // set on every node. The same object gets the other tree's children.
                         if (cipNode1Child.Data.Change.OtgId != cipNode2Child.Data.Change.OtgId)
                         {
                             cipNode1.Children.Add(cipNode2Child);
+                        }
+                        else
+                        {
+                            MergeChangedObjectsTreeNodes(cipNode1Child, cipNode2Child);
                         }
                     }
                     else

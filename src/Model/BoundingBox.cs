@@ -56,6 +56,9 @@ namespace LightboxCore.Model
                    equal(Max.x, other.Max.x) && equal(Max.y, other.Max.y) && equal(Max.z, other.Max.z);
         }
 
-        public override int GetHashCode() => (Min.x, Min.y, Min.z, Max.x, Max.y, Max.z).GetHashCode();
+        /// <summary>
+        /// Boxes equal within the tolerance must hash alike, so the coordinates are left out.
+        /// </summary>
+        public override int GetHashCode() => GetType().GetHashCode();
     }
 }

@@ -96,9 +96,10 @@ namespace LightboxCore.Tests
         {
             var root = new TreeNode<ModelViewObjectData>(new ModelViewObjectData(1, "Walls (12)"));
             root.Children.Add(new TreeNode<ModelViewObjectData>(new ModelViewObjectData(2, "Wall A")));
+            root.Children[0].Children.Add(new TreeNode<ModelViewObjectData>(new ModelViewObjectData(5, "Layer")));
             root.Children.Add(new TreeNode<ModelViewObjectData>(new ModelViewObjectData(3, "Wall B")));
             root.Children.Add(new TreeNode<ModelViewObjectData>(new ModelViewObjectData(4, "Wall C")));
-            var cis = new List<ChangeInfo> { Change("b", ChangeTypeEnum.ElementModified, 3), Change("a", ChangeTypeEnum.ElementAdded, 2), Change("z", ChangeTypeEnum.ElementDeleted, 9) };
+            var cis = new List<ChangeInfo> { Change("b", ChangeTypeEnum.ElementModified, 3), Change("a", ChangeTypeEnum.ElementAdded, 2), Change("l", ChangeTypeEnum.ElementModified, 5), Change("z", ChangeTypeEnum.ElementDeleted, 9) };
 
             List<Tree<ChangeInfoPresentation>> trees = ChangesPresentationHelper.BuildChangedObjectsHierarchyList(cis, new List<Tree<ModelViewObjectData>> { new Tree<ModelViewObjectData>(root) });
 
@@ -106,16 +107,18 @@ namespace LightboxCore.Tests
             Assert.Equal("Walls", tree.Root.Data.ObjectName);
             Assert.Equal(1, tree.Root.Data.Change.OtgId);
             Assert.Equal(new[] { "Wall A", "Wall B" }, tree.Root.Children.Select(n => n.Data.ObjectName));
+            Assert.Equal("Layer", Assert.Single(tree.Root.Children[0].Children).Data.ObjectName);
             Assert.Equal("z", Assert.Single(cis).ExternalId);
 
             var others = new List<Tree<ChangeInfoPresentation>>
             {
-                Tree("Walls", Leaf("Wall C", 4), Leaf("Wall A", 2)),
+                Tree("Walls", Leaf("Wall C", 4), Leaf("Wall A", 2), Leaf("Wall B", 3, Leaf("Stud", 6))),
                 Tree("Doors", Leaf("Door", 7)),
             };
             ChangesPresentationHelper.MergeChangedObjectsTreeLists(trees, others);
             Assert.Equal(new[] { "Walls", "Doors" }, trees.Select(t => t.Root.Data.ObjectName));
             Assert.Equal(new[] { "Wall A", "Wall B", "Wall C" }, trees[0].Root.Children.Select(n => n.Data.ObjectName));
+            Assert.Equal("Stud", Assert.Single(trees[0].Root.Children[1].Children).Data.ObjectName);
 
             Assert.Equal("added", ChangesPresentationHelper.GetChangeType(ChangeTypeEnum.ElementAdded));
             Assert.Equal("modified", ChangesPresentationHelper.GetChangeType(ChangeTypeEnum.ElementModified));
@@ -123,9 +126,11 @@ namespace LightboxCore.Tests
             Assert.Equal("", ChangesPresentationHelper.GetChangeType(ChangeTypeEnum.NotDefined));
         }
 
-        private static TreeNode<ChangeInfoPresentation> Leaf(string name, int otgId)
+        private static TreeNode<ChangeInfoPresentation> Leaf(string name, int otgId, params TreeNode<ChangeInfoPresentation>[] children)
         {
-            return new TreeNode<ChangeInfoPresentation>(new ChangeInfoPresentation(Change(name, ChangeTypeEnum.ElementModified, otgId), name));
+            var node = new TreeNode<ChangeInfoPresentation>(new ChangeInfoPresentation(Change(name, ChangeTypeEnum.ElementModified, otgId), name));
+            node.Children.AddRange(children);
+            return node;
         }
 
         private static Tree<ChangeInfoPresentation> Tree(string name, params TreeNode<ChangeInfoPresentation>[] children)
