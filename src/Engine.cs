@@ -13,17 +13,17 @@ namespace LightboxCore
 	/// </summary>
 	public class Engine
 	{
-		public static IChangesTracker ChangesTracker { get; set; } // auto property
+		public static IChangesTracker ChangesTracker { get; set; }
 
-		public static IForgeAPIGateway ForgeGateway { get; set; } // auto property
+		public static IForgeAPIGateway ForgeGateway { get; set; }
 
-		public static ILightboxClient Client { get; set; } // auto property
+		public static ILightboxClient Client { get; set; }
 
-		public static IRulesManager RulesManager { get; set; } // auto property
+		public static IRulesManager RulesManager { get; set; }
 
-		public static IRulesExecutor RulesExecutor { get; set; } // auto property
+		public static IRulesExecutor RulesExecutor { get; set; }
 
-		internal static ILightboxDataEngine LightboxDataEngine { get; set; } = new LightboxDataEngine(); // auto property
+		internal static ILightboxDataEngine LightboxDataEngine { get; set; } = new LightboxDataEngine();
 
 		/// <summary>
 		/// Blank or whitespace project ids are rejected before the data engine is consulted. With
@@ -41,9 +41,7 @@ namespace LightboxCore
 				return LightboxDataEngine.GetRepository<T>(strLightboxProjectId);
 			}
 
-			var ex = new ConfigurationErrorsException("Invalid configuration for required object: IRepositoryContext, configuration string: ");
-
-			throw ex;
+			throw new ConfigurationErrorsException("Invalid configuration for required object: IRepositoryContext, configuration string: ");
 		}
 
 		/// <summary>
@@ -69,42 +67,27 @@ namespace LightboxCore
 		/// </summary>
 		public static IReferencesRepository GetReferencesRepository(string strLightboxProjectId)
 		{
-			IRepository<Reference> repo = GetRepository<Reference>(strLightboxProjectId);
-			var refsRepo = repo as IReferencesRepository;
-
-			return refsRepo;
+			return GetRepository<Reference>(strLightboxProjectId) as IReferencesRepository;
 		}
 
 		public static IAssociationsRepository GetAssociationsRepository(string strLightboxProjectId)
 		{
-			IRepository<Association> repo = GetRepository<Association>(strLightboxProjectId);
-			var assocsRepo = repo as IAssociationsRepository;
-
-			return assocsRepo;
+			return GetRepository<Association>(strLightboxProjectId) as IAssociationsRepository;
 		}
 
 		public static IRulesSetsRepository GetRulesSetRepository(string strLightboxProjectId)
 		{
-			IRepository<RulesSet> repo = GetRepository<RulesSet>(strLightboxProjectId);
-			var rulesSetRepo = repo as IRulesSetsRepository;
-
-			return rulesSetRepo;
+			return GetRepository<RulesSet>(strLightboxProjectId) as IRulesSetsRepository;
 		}
 
         public static IChangesRepository GetChangesRepository(string strLightboxProjectId)
         {
-            IRepository<ChangeInfo> repo = GetRepository<ChangeInfo>(strLightboxProjectId);
-            var changesRepo = repo as IChangesRepository;
-
-            return changesRepo;
+            return GetRepository<ChangeInfo>(strLightboxProjectId) as IChangesRepository;
         }
 
         public static IElementsGroupsRepository GetElementsGroupsRepository(string strLightboxProjectId)
         {
-            IRepository<ElementsGroup> repo = GetRepository<ElementsGroup>(strLightboxProjectId);
-            var egRepo = repo as IElementsGroupsRepository;
-
-            return egRepo;
+            return GetRepository<ElementsGroup>(strLightboxProjectId) as IElementsGroupsRepository;
         }
     }
 }
