@@ -51,7 +51,7 @@ namespace LightboxCore
             {
                 // Walks backwards so RemoveAt(i) does not shift entries not yet visited. Only the
                 // first match from the end is used per node.
-                for (int i = cis.Count - 1; i >= 0; i += -1)
+                for (int i = cis.Count - 1; i >= 0; i--)
                 {
                     ChangeInfo ci = cis[i];
                     if (modelViewObjectNode.Data.InternalId == ci.OtgId)

@@ -46,10 +46,10 @@ namespace LightboxCore
                 switch (jo["type"].Value<string>())
                 {
                     case "resource":
-                        existingValue = System.Activator.CreateInstance(typeof(DerivativeResource));
+                        existingValue = new DerivativeResource();
                         break;
                     case "geometry":
-                        existingValue = System.Activator.CreateInstance(typeof(DerivativeGeometry));
+                        existingValue = new DerivativeGeometry();
                         break;
                     // Unknown types come back as null items instead of failing the whole manifest,
                     // so callers must expect null entries.

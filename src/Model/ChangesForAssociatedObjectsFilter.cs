@@ -9,7 +9,7 @@ namespace LightboxCore.Model
     /// </summary>
     public class ChangesForAssociatedObjectsFilter : IChangesFilter
     {
-        private System.Collections.Generic.HashSet<string> _extIdsAssociated = new System.Collections.Generic.HashSet<string>();
+        private HashSet<string> _extIdsAssociated = new HashSet<string>();
 
         /// <summary>
         /// A missing repository or empty result leaves the set empty, so only additions pass.
